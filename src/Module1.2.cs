@@ -556,9 +556,9 @@ internal partial class Module1 {
     /// Releases image buffers three times in a row.
     /// </summary>
     internal unsafe static void ResetImageData2 (tImageData* self) {
-        Module1.ReleaseImageBuffer (self);
-        Module1.ReleaseImageBuffer (self);
-        Module1.ReleaseImageBuffer (self);
+        Module1.ReleaseImageData (self);
+        Module1.ReleaseImageData (self);
+        Module1.ReleaseImageData (self);
     }
     internal unsafe static void SetOwnerPanel (cPanelableItem* self, cDisplayPanel* panel) {
         *(int*)((long)self + 4) = (int)panel;
@@ -571,8 +571,8 @@ internal partial class Module1 {
         // at offsets 0 and 28 and fill controls 1003 and 1004.
         if (msg == 272u) {
             cInfoItem.cInfoDisplayPanel.MessageInfoStruct* ptr = (cInfoItem.cInfoDisplayPanel.MessageInfoStruct*)lParam;
-            Module1.SetDlgItemTextA (hwnd, 1003, Module1.GetBlockText ((std.CopyableBlock*)ptr));
-            Module1.SetDlgItemTextA (hwnd, 1004, Module1.GetBlockText ((std.CopyableBlock*)((long)ptr + 28)));
+            Module1.SetDlgItemTextA (hwnd, 1003, Module1.dbv ((std.CopyableBlock*)ptr));
+            Module1.SetDlgItemTextA (hwnd, 1004, Module1.dbv ((std.CopyableBlock*)((long)ptr + 28)));
         }
         int result = Module1.DefaultWndProc (hwnd, msg, wParam, lParam);
         return result;
@@ -621,10 +621,10 @@ internal partial class Module1 {
         *(int*)((long)self + 4) = 0;
     }
     internal unsafe static void ReleaseStreamPtr (ATL.StreamPtr* self) {
-        Module1.ReleaseStream ((ATL.StreamPtrBase*)self);
+        Module1.ReleaseComPtr ((ATL.SmartPointerBase*)self);
     }
     internal unsafe static void ReleaseXmlReaderPtr (ATL.NullableString* self) {
-        Module1.ReleaseXmlReader ((ATL.StringValue*)self);
+        Module1.ReleaseComPtr ((ATL.SmartPointerBase*)self);
     }
     internal unsafe static ATL.StreamPtr* ResetStreamPtr (ATL.StreamPtr* self) {
         Module1.ClearStreamPtr ((ATL.StreamPtrBase*)self);
@@ -770,7 +770,7 @@ internal partial class Module1 {
     /// both.
     /// </summary>
     internal unsafe static cShow.cShowPanel.cTextDisplay.cTextBox* MergeTextBox (cShow.cShowPanel.cTextDisplay.cTextBox* self, cShow.cShowPanel.cTextDisplay.cTextBox* rhs) {
-        Module1.AssignElement ((std.ElementHolder*)self, (std.ElementHolder*)rhs);
+        Module1.dcf ((std.ElementHolder*)self, (std.ElementHolder*)rhs);
         int num = *(int*)((long)self + 36L);
         int num2 = *(int*)((long)rhs + 36L);
         int num3 = (num > num2) ? num : num2;

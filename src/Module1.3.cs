@@ -1,6 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using ATL;
+using std;
+using static std.LinkedList;
+using static std.NodeTree;
 
 internal partial class Module1 {
 	internal unsafe static uint GetVectorSize(NativeVector* self) {
@@ -26,7 +30,7 @@ internal partial class Module1 {
 	internal unsafe static TreeIterator* MakeTreeEndIterator(NodeTree* self, TreeIterator* result) {
 		// The end iterator is bound to the node pointer stored at offset 20. No value is read
 		// through that node.
-		MakeIterator(result, *(int*)((nint)self + 20), self);
+		MakeIterator(result, (std.MapRoot._Node*)*(int*)((nint)self + 20), self);
 		TreeIterator* iterator = result;
 		return iterator;
 	}
@@ -44,7 +48,7 @@ internal partial class Module1 {
 		}
 		// Offset 20 of the owning container holds the list's sentinel node. Reading through an
 		// iterator that sits on it is rejected.
-		if (*(int*)((nint)self + 4) == *(int*)((nint)cap((std._Iterator_base_aux*)self) + 20)) {
+		if (*(int*)((nint)self + 4) == *(int*)((nint)GetIteratorContainer((std._Iterator_base_aux*)self) + 20)) {
 			_invalid_parameter_noinfo();
 		}
 		cShow.cShowPanel.cTextDisplay.cTextBox* result = GetNodeValuePointer((ListNodeBase._Node*)(*(int*)((nint)self + 4)));
@@ -57,7 +61,7 @@ internal partial class Module1 {
 		}
 		// An iterator already at the sentinel cannot move forward. The check runs before the next
 		// pointer is followed.
-		if (*(int*)((nint)self + 4) == *(int*)((nint)cap((std._Iterator_base_aux*)self) + 20)) {
+		if (*(int*)((nint)self + 4) == *(int*)((nint)GetIteratorContainer((std._Iterator_base_aux*)self) + 20)) {
 			_invalid_parameter_noinfo();
 		}
 		*(int*)((nint)self + 4) = *(int*)GetNodeNextPointer((ListNodeBase._Node*)(*(int*)((nint)self + 4)));
@@ -83,7 +87,7 @@ internal partial class Module1 {
 		}
 		// The end bound is the container's last pointer at offset 16. An iterator equal to it
 		// points one past the data and cannot be read.
-		if ((uint)(*(int*)((nint)self + 4)) >= (uint)(*(int*)((nint)cap((std._Iterator_base_aux*)self) + 16))) {
+		if ((uint)(*(int*)((nint)self + 4)) >= (uint)(*(int*)((nint)GetIteratorContainer((std._Iterator_base_aux*)self) + 16))) {
 			_invalid_parameter_noinfo();
 		}
 		cShow.cShowPanel.cTextDisplay** result = (cShow.cShowPanel.cTextDisplay**)(*(int*)((nint)self + 4));
@@ -96,7 +100,7 @@ internal partial class Module1 {
 		}
 		// An iterator must be strictly below last to advance. This keeps it from going more than
 		// one slot past the data.
-		if ((uint)(*(int*)((nint)self + 4)) >= (uint)(*(int*)((nint)cap((std._Iterator_base_aux*)self) + 16))) {
+		if ((uint)(*(int*)((nint)self + 4)) >= (uint)(*(int*)((nint)GetIteratorContainer((std._Iterator_base_aux*)self) + 16))) {
 			_invalid_parameter_noinfo();
 		}
 		*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
@@ -265,7 +269,7 @@ internal partial class Module1 {
 			_invalid_parameter_noinfo();
 		}
 		*(int*)((nint)self + 4) = *(int*)GetNodeLinkPointer((ListNodeBase._Node*)(*(int*)((nint)self + 4)));
-		if (*(int*)((nint)self + 4) == *(int*)((nint)cap((std._Iterator_base_aux*)self) + 20)) {
+		if (*(int*)((nint)self + 4) == *(int*)((nint)GetIteratorContainer((std._Iterator_base_aux*)self) + 20)) {
 			_invalid_parameter_noinfo();
 		}
 		ListIterator* result = self;
@@ -451,7 +455,7 @@ internal partial class Module1 {
 		}
 		// The target position must stay within [first, last] of the container. The bounds are
 		// compared unsigned.
-		if ((uint)(*(int*)((nint)self + 4) + _Off * 4) > (uint)(*(int*)((nint)cap((std._Iterator_base_aux*)self) + 16)) || (uint)(*(int*)((nint)self + 4) + _Off * 4) < (uint)(*(int*)((nint)cap((std._Iterator_base_aux*)self) + 12))) {
+		if ((uint)(*(int*)((nint)self + 4) + _Off * 4) > (uint)(*(int*)((nint)GetIteratorContainer((std._Iterator_base_aux*)self) + 16)) || (uint)(*(int*)((nint)self + 4) + _Off * 4) < (uint)(*(int*)((nint)GetIteratorContainer((std._Iterator_base_aux*)self) + 12))) {
 			_invalid_parameter_noinfo();
 		}
 		*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + _Off * 4;
@@ -782,7 +786,7 @@ internal partial class Module1 {
 
 	internal unsafe static void SwapContainerBases(std._Container_base_aux* self, std._Container_base_aux* _Right) {
 		SwapAuxContainers((std._Aux_cont**)self, (std._Aux_cont**)_Right);
-		cwx(*(int*)self, *(int*)_Right);
+		SwapUInts((uint*)*(int*)self, (uint*)*(int*)_Right);
 	}
 
 	internal unsafe static ArchiveSearch* GetArchiveSearchSelf(ArchiveSearch* self) {

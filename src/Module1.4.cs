@@ -27,7 +27,7 @@ internal partial class Module1
 
 	internal static unsafe bool CompareKeys(std.TreeCursor* _Left, std.TreeCursor* _Right)
 	{
-		return cxd((std.NodeBase*) _Left, (std.NodeBase*) _Right);
+		return IteratorEqual((std.NodeTree.EpEquality*) _Left, (std.NodeTree.EpEquality*) _Right);
 	}
 
 	internal static unsafe bool IsReaderActive(cXmlReader* b)
@@ -42,14 +42,15 @@ internal partial class Module1
 
 	internal static unsafe void ResetStreamBase(ATL.StreamBase* b)
 	{
-		cyi((ATL.ComWriterSlot*) b);
+		ReleaseComPtr((ATL.SmartPointerBase*) b);
 	}
 
 	internal static unsafe int CompareByOrdinal(cShowHistory.cShowHistoryItem* item1, cShowHistory.cShowHistoryItem* item2)
 	{
-		// Ordering by the int at offset 184. Plain subtraction can overflow when the two values
-		// lie far apart in sign, which would flip the order.
-		return *(int*)((sbyte*)item1 + 184) - *(int*)((sbyte*)item2 + 184);
+		// Ordering by the int at offset 184.
+		int num = *(int*)((sbyte*)item1 + 184);
+		int num2 = *(int*)((sbyte*)item2 + 184);
+		return num < num2 ? -1 : (num > num2 ? 1 : 0);
 	}
 
 	internal static unsafe int CompareByTimestamp(cShowHistory.cShowHistoryItem* item1, cShowHistory.cShowHistoryItem* item2)
@@ -57,16 +58,15 @@ internal partial class Module1
 		// The 64-bit values at offset 176 are those written by _time64 in StampHistoryItem.
 		long num = *(long*)((sbyte*)item1 + 176);
 		long num2 = *(long*)((sbyte*)item2 + 176);
-		// The 64-bit difference is cut to int, so gaps wider than the int range can wrap and
-		// report the wrong sign; a gap of exactly 2^32 returns 0 and the entries sort as equal.
-		return (int)(num - num2);
+		return num < num2 ? -1 : (num > num2 ? 1 : 0);
 	}
 
 	internal static unsafe int CompareByCount(cShowHistory.cShowHistoryItem* item1, cShowHistory.cShowHistoryItem* item2)
 	{
-		// Ordering by the int at offset 168, the counter that StampHistoryItem increments; the
-		// subtraction can overflow in the same way as CompareByOrdinal.
-		return *(int*)((sbyte*)item1 + 168) - *(int*)((sbyte*)item2 + 168);
+		// Ordering by the int at offset 168, the counter that StampHistoryItem increments.
+		int num = *(int*)((sbyte*)item1 + 168);
+		int num2 = *(int*)((sbyte*)item2 + 168);
+		return num < num2 ? -1 : (num > num2 ? 1 : 0);
 	}
 
 	internal static unsafe int CompareByName(cShowHistory.cShowHistoryItem* item1, cShowHistory.cShowHistoryItem* item2)
@@ -186,7 +186,7 @@ internal partial class Module1
 		}
 		// A checked iterator that already sits at the end (offset 16 of the container) cannot be
 		// dereferenced or advanced.
-		if ((uint)(*(int*)((sbyte*)b + 4)) >= (uint)(*(int*)((sbyte*)cap((std._Iterator_base_aux*)b) + 16)))
+		if ((uint)(*(int*)((sbyte*)b + 4)) >= (uint)(*(int*)((sbyte*)GetIteratorContainer((std._Iterator_base_aux*)b) + 16)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -199,7 +199,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		if ((uint)(*(int*)((sbyte*)b + 4)) >= (uint)(*(int*)((sbyte*)cap((std._Iterator_base_aux*)b) + 16)))
+		if ((uint)(*(int*)((sbyte*)b + 4)) >= (uint)(*(int*)((sbyte*)GetIteratorContainer((std._Iterator_base_aux*)b) + 16)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -292,7 +292,7 @@ internal partial class Module1
 		}
 		// The moved position may not go past end or before begin. The check is done before the
 		// iterator is changed, so a failed offset leaves it untouched.
-		if ((uint)(*(int*)((sbyte*)b + 4) + _Off * 192) > (uint)(*(int*)((sbyte*)cap((std._Iterator_base_aux*)b) + 16)) || (uint)(*(int*)((sbyte*)b + 4) + _Off * 192) < (uint)(*(int*)((sbyte*)cap((std._Iterator_base_aux*)b) + 12)))
+		if ((uint)(*(int*)((sbyte*)b + 4) + _Off * 192) > (uint)(*(int*)((sbyte*)GetIteratorContainer((std._Iterator_base_aux*)b) + 16)) || (uint)(*(int*)((sbyte*)b + 4) + _Off * 192) < (uint)(*(int*)((sbyte*)GetIteratorContainer((std._Iterator_base_aux*)b) + 12)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -336,7 +336,7 @@ internal partial class Module1
 
 	internal static unsafe cShowHistory.cShowHistoryItem* MoveRangeAllocated(cShowHistory.cShowHistoryItem* _First, cShowHistory.cShowHistoryItem* _Last, cShowHistory.cShowHistoryItem* _Dest, std.AllocatorWrapper* _Al, std._Undefined_move_tag __param0, std._Range_checked_iterator_tag __param1)
 	{
-		return czq(_First, _Last, _Dest, _Al);
+		return czg(_First, _Last, _Dest, _Al);
 	}
 
 	internal static unsafe cShowHistory.cShowHistoryItem* UnwrapIterator(cShowHistory.cShowHistoryItem** _It, std._Unchanged_checked_iterator_base_type_tag _Tag)

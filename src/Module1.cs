@@ -1293,13 +1293,13 @@ internal partial class Module1
     public static unsafe std.NodeTree.EpEquality* CopyEpEqFromIndex(std.NodeTree* b, std.NodeTree.EpEquality* h)
     {
         // The first element is the node linked from the head node at offset 20.
-        InitIterator(h, (std.NodeTree._Node*)*(int*)NextLink((std.NodeTree._Node*)*(int*)((nint)b + 20)), b);
+        InitIterator(h, (std.MapRoot._Node*)*(int*)NextLink((std.MapRoot._Node*)*(int*)((nint)b + 20)), b);
         return h;
     }
 
     public static unsafe std.NodeTree.EpEquality* CopyEpEqAtBase(std.NodeTree* b, std.NodeTree.EpEquality* h)
     {
-        InitIterator(h, (std.NodeTree._Node*)*(int*)((nint)b + 20), b);
+        InitIterator(h, (std.MapRoot._Node*)*(int*)((nint)b + 20), b);
         return h;
     }
 
@@ -1308,7 +1308,7 @@ internal partial class Module1
         ClearList(b);
         // The head node at offset 20 is freed after the list is cleared, and its pointer is then
         // zeroed.
-        FreeNode((std.NodeRebindBase*)((nint)b + 8), (std.NodeTree._Node*)*(int*)((nint)b + 20), 1u);
+        FreeNode((std.NodeRebindBase*)((nint)b + 8), (std.MapRoot._Node*)*(int*)((nint)b + 20), 1u);
         *(int*)((nint)b + 20) = 0;
     }
 
