@@ -152,9 +152,12 @@ internal partial class Module1
 	}
 
 	// ---- critical sections (GAPS.md section G) ----
+	/// <summary>
+	/// Nothing here waits on a section, so deleting one only forgets its state.
+	/// </summary>
 	internal static unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection)
 	{
-		throw new NotImplementedException("GAPS.md section G");
+		new Span<byte>(lpCriticalSection, 24).Clear();
 	}
 
 }
