@@ -33,22 +33,45 @@ internal partial class Module1
 {
 	internal static unsafe void AssignInterfacePtr(ATL.TypedComPtrBase* self, int lp)
 	{
-		throw new NotImplementedException("GAPS.md section G");
+		if (lp != 0)
+		{
+			ComAddRef((void*)lp);
+		}
+		if (*(int*)self != 0)
+		{
+			ComRelease((void*)*(int*)self);
+		}
+		*(int*)self = lp;
 	}
 
 	internal static unsafe void AssignUnknownPtr(ATL.SmartPointerBase* self, IUnknown* lp)
 	{
-		throw new NotImplementedException("GAPS.md section G");
+		AssignInterfacePtr((ATL.TypedComPtrBase*)self, (int)lp);
 	}
 
 	internal static unsafe void ReleaseComPtr(ATL.SmartPointerBase* self)
 	{
-		throw new NotImplementedException("GAPS.md section G");
+		void* p = (void*)*(int*)self;
+		if (p != null)
+		{
+			*(int*)self = 0;
+			ComRelease(p);
+		}
 	}
 
 	internal static unsafe void InitArchiveMember(ATL.ArchiveMember* self)
 	{
-		throw new NotImplementedException("GAPS.md section G");
+		*(int*)self = 0;
 	}
 
+	// IUnknown's AddRef (slot 1) and Release (slot 2); the vtable pointer is the object's first 4 bytes.
+	internal static unsafe uint ComAddRef(void* p)
+	{
+		return ((delegate*<void*, uint>)*(long*)((nint)(*(int*)p) + 8))(p);
+	}
+
+	internal static unsafe uint ComRelease(void* p)
+	{
+		return ((delegate*<void*, uint>)*(long*)((nint)(*(int*)p) + 16))(p);
+	}
 }

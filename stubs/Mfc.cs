@@ -10,12 +10,12 @@ internal partial class Module1
 {
 	internal static unsafe void AfxThrowMemoryException()
 	{
-		throw new NotImplementedException("GAPS.md section G");
+		throw new OutOfMemoryException();
 	}
 
 	internal static unsafe void AfxThrowOleException(int sc)
 	{
-		throw new NotImplementedException("GAPS.md section G");
+		throw new COMException(null, sc);
 	}
 
 }
