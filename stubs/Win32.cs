@@ -3,6 +3,7 @@
 // that record what is drawn, and thread handles. Handles are small integers, so they fit the
 // module's 32-bit fields.
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct HWND__ { }
@@ -19,74 +20,192 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
 	// ---- windows and messages (GAPS.md section C) ----
+	/// <summary>
+	/// One window of the table: its procedure, window longs, text, child windows by id, character
+	/// set, repaints and timers.
+	/// </summary>
+	internal sealed unsafe class Window
+	{
+		internal delegate*<HWND__*, uint, uint, int, int> Procedure;
+		internal nint Parent;
+		internal int Id;
+		internal bool Unicode;
+		internal string Text;
+		internal int Repaints;
+		internal int LastErase;
+		internal readonly Dictionary<int, int> Longs = new Dictionary<int, int>();
+		internal readonly Dictionary<int, nint> Children = new Dictionary<int, nint>();
+		internal readonly Dictionary<uint, uint> Timers = new Dictionary<uint, uint>();
+	}
+
+	internal static readonly Dictionary<nint, Window> windows = new Dictionary<nint, Window>();
+	internal static readonly Queue<(nint Window, uint Msg, uint WParam, int LParam)> postedMessages = new Queue<(nint, uint, uint, int)>();
+	internal static readonly List<(string Text, string Caption)> messageBoxes = new List<(string, string)>();
+	static int lastWindow = 0x100;
+
+	/// <summary>
+	/// Creates a window, or with a parent a child control with the given id.
+	/// </summary>
+	internal static unsafe HWND__* MakeWindow(delegate*<HWND__*, uint, uint, int, int> procedure, HWND__* parent = null, int id = 0, bool unicode = false)
+	{
+		lastWindow += 4;
+		windows[lastWindow] = new Window { Procedure = procedure, Parent = (nint)parent, Id = id, Unicode = unicode };
+		if (parent != null)
+		{
+			windows[(nint)parent].Children[id] = lastWindow;
+		}
+		return (HWND__*)lastWindow;
+	}
+
 	internal static unsafe int SendMessageA(HWND__* hWnd, uint Msg, uint wParam, int lParam)
 	{
-		throw new NotImplementedException("GAPS.md section C");
+		if (!windows.TryGetValue((nint)hWnd, out Window window) || window.Procedure == null)
+		{
+			return 0;
+		}
+		return window.Procedure(hWnd, Msg, wParam, lParam);
 	}
 
+	/// <summary>
+	/// Queues the message for PumpMessages; a null window posts to the thread's queue.
+	/// </summary>
 	internal static unsafe int PostMessageA(HWND__* hWnd, uint Msg, uint wParam, int lParam)
 	{
-		throw new NotImplementedException("GAPS.md section C");
+		if (hWnd != null && !windows.ContainsKey((nint)hWnd))
+		{
+			return 0;
+		}
+		postedMessages.Enqueue(((nint)hWnd, Msg, wParam, lParam));
+		return 1;
 	}
 
-	internal static unsafe int MessageBoxA(HWND__* hWnd, sbyte* lpText, sbyte* lpCaption, uint uType)
+	/// <summary>
+	/// Delivers the queued messages in order, as a message loop would, and returns how many.
+	/// </summary>
+	internal static unsafe int PumpMessages()
 	{
-		throw new NotImplementedException("GAPS.md section C");
-	}
-
-	internal static unsafe int InvalidateRect(HWND__* hWnd, tagRECT* lpRect, int bErase)
-	{
-		throw new NotImplementedException("GAPS.md section C");
-	}
-
-	internal static unsafe int DestroyWindow(HWND__* hWnd)
-	{
-		throw new NotImplementedException("GAPS.md section C");
-	}
-
-	internal static unsafe HWND__* GetDlgItem(HWND__* hDlg, int nIDDlgItem)
-	{
-		throw new NotImplementedException("GAPS.md section C");
-	}
-
-	internal static unsafe int SetDlgItemTextA(HWND__* hDlg, int nIDDlgItem, sbyte* lpString)
-	{
-		throw new NotImplementedException("GAPS.md section C");
-	}
-
-	internal static unsafe int IsWindowUnicode(HWND__* hWnd)
-	{
-		throw new NotImplementedException("GAPS.md section C");
-	}
-
-	internal static unsafe int SetWindowLongA(HWND__* hWnd, int nIndex, int dwNewLong)
-	{
-		throw new NotImplementedException("GAPS.md section C");
-	}
-
-	internal static unsafe int SetWindowLongW(HWND__* hWnd, int nIndex, int dwNewLong)
-	{
-		throw new NotImplementedException("GAPS.md section C");
-	}
-
-	internal static unsafe int GetWindowLongA(HWND__* hWnd, int nIndex)
-	{
-		throw new NotImplementedException("GAPS.md section C");
-	}
-
-	internal static unsafe int GetWindowLongW(HWND__* hWnd, int nIndex)
-	{
-		throw new NotImplementedException("GAPS.md section C");
-	}
-
-	internal static unsafe uint SetTimer(HWND__* hWnd, uint nIDEvent, uint uElapse, int lpTimerFunc)
-	{
-		throw new NotImplementedException("GAPS.md section C");
+		int count = 0;
+		while (postedMessages.TryDequeue(out (nint Window, uint Msg, uint WParam, int LParam) message))
+		{
+			SendMessageA((HWND__*)message.Window, message.Msg, message.WParam, message.LParam);
+			count++;
+		}
+		return count;
 	}
 
 	internal static unsafe int dao(delegate*<HWND__*, uint, uint, int, int> lpPrevWndFunc, HWND__* hWnd, uint Msg, uint wParam, int lParam)
 	{
-		throw new NotImplementedException("GAPS.md section C");
+		return lpPrevWndFunc(hWnd, Msg, wParam, lParam);
+	}
+
+	internal static unsafe int MessageBoxA(HWND__* hWnd, sbyte* lpText, sbyte* lpCaption, uint uType)
+	{
+		messageBoxes.Add((new string(lpText), new string(lpCaption)));
+		return 1;
+	}
+
+	internal static unsafe int InvalidateRect(HWND__* hWnd, tagRECT* lpRect, int bErase)
+	{
+		if (!windows.TryGetValue((nint)hWnd, out Window window))
+		{
+			return 0;
+		}
+		window.Repaints++;
+		window.LastErase = bErase;
+		return 1;
+	}
+
+	/// <summary>
+	/// Removes the window and its children from the table.
+	/// </summary>
+	internal static unsafe int DestroyWindow(HWND__* hWnd)
+	{
+		if (!windows.Remove((nint)hWnd, out Window window))
+		{
+			return 0;
+		}
+		foreach (nint child in window.Children.Values)
+		{
+			DestroyWindow((HWND__*)child);
+		}
+		if (windows.TryGetValue(window.Parent, out Window parent))
+		{
+			parent.Children.Remove(window.Id);
+		}
+		return 1;
+	}
+
+	internal static unsafe HWND__* GetDlgItem(HWND__* hDlg, int nIDDlgItem)
+	{
+		return windows.TryGetValue((nint)hDlg, out Window window) && window.Children.TryGetValue(nIDDlgItem, out nint child) ? (HWND__*)child : null;
+	}
+
+	internal static unsafe int SetDlgItemTextA(HWND__* hDlg, int nIDDlgItem, sbyte* lpString)
+	{
+		HWND__* item = GetDlgItem(hDlg, nIDDlgItem);
+		if (item == null)
+		{
+			return 0;
+		}
+		windows[(nint)item].Text = new string(lpString);
+		return 1;
+	}
+
+	internal static unsafe int IsWindowUnicode(HWND__* hWnd)
+	{
+		return windows.TryGetValue((nint)hWnd, out Window window) && window.Unicode ? 1 : 0;
+	}
+
+	/// <summary>
+	/// GWLP_WNDPROC (-4) swaps the window procedure; other indexes set a window long. Either way
+	/// the previous value is returned.
+	/// </summary>
+	internal static unsafe nint SetWindowLongPtrA(HWND__* hWnd, int nIndex, nint dwNewLong)
+	{
+		if (nIndex != -4)
+		{
+			return SetWindowLongA(hWnd, nIndex, (int)dwNewLong);
+		}
+		Window window = windows[(nint)hWnd];
+		nint previous = (nint)window.Procedure;
+		window.Procedure = (delegate*<HWND__*, uint, uint, int, int>)dwNewLong;
+		return previous;
+	}
+
+	internal static unsafe int SetWindowLongA(HWND__* hWnd, int nIndex, int dwNewLong)
+	{
+		if (!windows.TryGetValue((nint)hWnd, out Window window))
+		{
+			return 0;
+		}
+		window.Longs.TryGetValue(nIndex, out int previous);
+		window.Longs[nIndex] = dwNewLong;
+		return previous;
+	}
+
+	internal static unsafe int SetWindowLongW(HWND__* hWnd, int nIndex, int dwNewLong)
+	{
+		return SetWindowLongA(hWnd, nIndex, dwNewLong);
+	}
+
+	internal static unsafe int GetWindowLongA(HWND__* hWnd, int nIndex)
+	{
+		return windows.TryGetValue((nint)hWnd, out Window window) && window.Longs.TryGetValue(nIndex, out int value) ? value : 0;
+	}
+
+	internal static unsafe int GetWindowLongW(HWND__* hWnd, int nIndex)
+	{
+		return GetWindowLongA(hWnd, nIndex);
+	}
+
+	internal static unsafe uint SetTimer(HWND__* hWnd, uint nIDEvent, uint uElapse, int lpTimerFunc)
+	{
+		if (!windows.TryGetValue((nint)hWnd, out Window window))
+		{
+			return 0u;
+		}
+		window.Timers[nIDEvent] = uElapse;
+		return nIDEvent;
 	}
 
 	// ---- INI files (GAPS.md section D) ----
