@@ -232,16 +232,17 @@ internal partial class Module1
     [DebuggerStepThrough]
     public static unsafe NativeHandleSlot* AllocHandleSlot(NativeHandleSlot* b)
     {
-        // The handle starts with a null target. Its value is stored in the slot's first eight bytes.
+        // The handle starts with a null target. Its value is stored as a 32-bit int in the slot's
+        // first four bytes.
         IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(nint*)b = handle;
+        *(int*)b = (int)handle;
         return b;
     }
 
     [DebuggerStepThrough]
     public static unsafe void ReleaseHandleSlot(NativeHandleSlot* b)
     {
-        GCHandle handle = GCHandle.FromIntPtr(*(nint*)b);
+        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)b));
         handle.Free();
         *(int*)b = 0;
     }
@@ -249,7 +250,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     public static unsafe NativeHandleSlot* SetHandleTarget(NativeHandleSlot* b, string t)
     {
-        GCHandle handle = GCHandle.FromIntPtr(*(nint*)b);
+        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)b));
         // Storing the text here lets a later failure path report which stage failed.
         handle.Target = t;
         return b;
@@ -257,7 +258,7 @@ internal partial class Module1
 
     public static unsafe string GetHandleTarget(NativeHandleSlot* b)
     {
-        GCHandle handle = GCHandle.FromIntPtr(*(nint*)b);
+        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)b));
         return (string)handle.Target;
     }
 
