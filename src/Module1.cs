@@ -232,8 +232,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     public static unsafe NativeHandleSlot* AllocHandleSlot(NativeHandleSlot* b)
     {
-        // The handle starts with a null target. Its value is stored as a 32-bit int in the slot's
-        // first four bytes.
+        // The handle starts with a null target. Its value is stored in the slot's first eight bytes.
         IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
         *(int*)b = (int)handle;
         return b;
@@ -242,7 +241,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     public static unsafe void ReleaseHandleSlot(NativeHandleSlot* b)
     {
-        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)b));
+        GCHandle handle = GCHandle.FromIntPtr(*(nint*)b);
         handle.Free();
         *(int*)b = 0;
     }
@@ -250,7 +249,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     public static unsafe NativeHandleSlot* SetHandleTarget(NativeHandleSlot* b, string t)
     {
-        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)b));
+        GCHandle handle = GCHandle.FromIntPtr(*(nint*)b);
         // Storing the text here lets a later failure path report which stage failed.
         handle.Target = t;
         return b;
@@ -258,7 +257,7 @@ internal partial class Module1
 
     public static unsafe string GetHandleTarget(NativeHandleSlot* b)
     {
-        GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)b));
+        GCHandle handle = GCHandle.FromIntPtr(*(nint*)b);
         return (string)handle.Target;
     }
 
