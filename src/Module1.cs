@@ -234,7 +234,7 @@ internal partial class Module1
     {
         // The handle starts with a null target. Its value is stored in the slot's first eight bytes.
         IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(int*)b = (int)handle;
+        *(nint*)b = handle;
         return b;
     }
 
