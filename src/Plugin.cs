@@ -34,6 +34,18 @@ internal partial class Module1
 	internal static unsafe int init()
 	{
 		streamer = SetPlugin((cShowStreamer*)@new(4), winampGetMediaLibraryPlugin());
+		sbyte* file = (sbyte*)SendMessage(cdm(), 1024u, 0u, 334);
+		fixed (byte* section = SettingsSection, t = "bbt\0"u8, u = "bbu\0"u8, v = "bbv\0"u8, w = "bbw\0"u8, x = "bbx\0"u8, y = "bby\0"u8, z = "bbz\0"u8, a = "bca\0"u8)
+		{
+			bbt = ReadPrivateProfileBool((sbyte*)section, (sbyte*)t, false, file);
+			bbu = ReadPrivateProfileBool((sbyte*)section, (sbyte*)u, false, file);
+			bbv = ReadPrivateProfileBool((sbyte*)section, (sbyte*)v, false, file);
+			bbw = ReadPrivateProfileBool((sbyte*)section, (sbyte*)w, false, file);
+			bbx = ReadPrivateProfileBool((sbyte*)section, (sbyte*)x, false, file);
+			bby = ReadPrivateProfileBool((sbyte*)section, (sbyte*)y, false, file);
+			bbz = ReadPrivateProfileBool((sbyte*)section, (sbyte*)z, false, file);
+			bca = (nConfig.eBitrate)GetPrivateProfileIntA((sbyte*)section, (sbyte*)a, 0, file);
+		}
 		aox = (delegate*<HWND__*, uint, uint, int, int>)SetWindowLongPtrA(cdm(), -4, (nint)(delegate*<HWND__*, uint, uint, int, int>)&PanelWindowProc);
 		return 0;
 	}

@@ -4,6 +4,7 @@
 // module's 32-bit fields.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct HWND__ { }
@@ -209,9 +210,91 @@ internal partial class Module1
 	}
 
 	// ---- INI files (GAPS.md section D) ----
+	/// <summary>
+	/// The integer the value of key in [section] of the file starts with, else nDefault. Names
+	/// match without regard to case.
+	/// </summary>
 	internal static unsafe uint GetPrivateProfileIntA(sbyte* lpAppName, sbyte* lpKeyName, int nDefault, sbyte* lpFileName)
 	{
-		throw new NotImplementedException("GAPS.md section D");
+		List<string> lines = ReadProfile(lpFileName);
+		int at = FindProfileKey(lines, new string(lpAppName), new string(lpKeyName), out _);
+		if (at < 0)
+		{
+			return (uint)nDefault;
+		}
+		string value = lines[at].Substring(lines[at].IndexOf('=') + 1).Trim();
+		int length = value.StartsWith('-') ? 1 : 0;
+		while (length < value.Length && char.IsAsciiDigit(value[length]))
+		{
+			length++;
+		}
+		int.TryParse(value.AsSpan(0, length), out int result);
+		return (uint)result;
+	}
+
+	/// <summary>
+	/// Sets key=text in [section] of the file, adding the key, the section and the file as needed.
+	/// </summary>
+	internal static unsafe int WritePrivateProfileStringA(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpString, sbyte* lpFileName)
+	{
+		List<string> lines = ReadProfile(lpFileName);
+		string section = new string(lpAppName);
+		string key = new string(lpKeyName);
+		int at = FindProfileKey(lines, section, key, out int end);
+		string line = key + "=" + new string(lpString);
+		if (at >= 0)
+		{
+			lines[at] = line;
+		}
+		else
+		{
+			if (end < 0)
+			{
+				lines.Add("[" + section + "]");
+				end = lines.Count;
+			}
+			lines.Insert(end, line);
+		}
+		File.WriteAllLines(new string(lpFileName), lines);
+		return 1;
+	}
+
+	static unsafe List<string> ReadProfile(sbyte* lpFileName)
+	{
+		string path = new string(lpFileName);
+		return File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>();
+	}
+
+	/// <summary>
+	/// The line of key in [section], else -1; end is the line after the section's last entry, -1
+	/// when the section is missing.
+	/// </summary>
+	static int FindProfileKey(List<string> lines, string section, string key, out int end)
+	{
+		end = -1;
+		bool inside = false;
+		for (int i = 0; i < lines.Count; i++)
+		{
+			string line = lines[i].Trim();
+			if (line.StartsWith('['))
+			{
+				inside = line.Equals("[" + section + "]", StringComparison.OrdinalIgnoreCase);
+				if (inside)
+				{
+					end = i + 1;
+				}
+			}
+			else if (inside && line.Length > 0)
+			{
+				int equals = line.IndexOf('=');
+				if (equals >= 0 && line.AsSpan(0, equals).Trim().Equals(key, StringComparison.OrdinalIgnoreCase))
+				{
+					return i;
+				}
+				end = i + 1;
+			}
+		}
+		return -1;
 	}
 
 	// ---- GDI and threads (GAPS.md section F) ----
