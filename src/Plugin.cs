@@ -47,6 +47,10 @@ internal partial class Module1
 			bca = (nConfig.eBitrate)GetPrivateProfileIntA((sbyte*)section, (sbyte*)a, 0, file);
 		}
 		aox = (delegate*<HWND__*, uint, uint, int, int>)SetWindowLongPtrA(cdm(), -4, (nint)(delegate*<HWND__*, uint, uint, int, int>)&PanelWindowProc);
+		apb = (api_service*)SendMessage(cdm(), 1024u, 0u, 3025);
+		_GUID memoryManager;
+		*(Guid*)&memoryManager = Winamp.MemoryManagerGuid;
+		apa = (api_memmgr*)CreateServiceInterface(GetServiceFactoryByGuid(apb, memoryManager), 1);
 		return 0;
 	}
 

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
+using StbImageSharp;
 
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct Dispatchable { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct api_service { }
@@ -61,6 +62,7 @@ internal static unsafe class Winamp
 		MainWindow = Module1.MakeWindow(&MainWindowProc);
 		PlaylistWindow = Module1.MakeWindow(&PlaylistWindowProc);
 		LibraryWindow = Module1.MakeWindow(null);
+		CreateServices();
 	}
 
 	/// <summary>
@@ -129,6 +131,8 @@ internal static unsafe class Winamp
 				return (int)pluginDirectory;
 			case 400:
 				return FullStop ? 1 : 0;
+			case 3025:
+				return (int)serviceManager;
 			case 1100:
 				// enqueueFileWithMetaStructW: filename 0, title 4, length 8.
 				Add(new string((char*)*(int*)(nint)wParam), new string((char*)*(int*)((nint)wParam + 4)));
@@ -201,5 +205,143 @@ internal static unsafe class Winamp
 		sbyte* block = (sbyte*)Module1.@new((uint)bytes.Length + 1u);
 		Marshal.Copy(bytes, 0, (nint)block, bytes.Length);
 		return block;
+	}
+
+	// The service API: Dispatchable objects whose _dispatch(msg, ret, params, count) gets a
+	// block of 4-byte pointers to the arguments, writes the result through ret, and answers 1
+	// when it handled msg.
+
+	internal static readonly Guid MemoryManagerGuid = new Guid("5c1a7e3b-29d4-4f61-8e0a-b37f6d91c2e4");
+	const int ImageLoaderType = 1768777580;
+	static Dispatchable* serviceManager;
+	static Dispatchable* loaderFactory;
+	static Dispatchable* memoryFactory;
+	static Dispatchable* memoryManager;
+	internal static int LoadersCreated;
+	internal static int LoadersReleased;
+	/// <summary>
+	/// The blocks the memory manager freed, in order.
+	/// </summary>
+	internal static readonly List<nint> Freed = new List<nint>();
+
+	static void CreateServices()
+	{
+		serviceManager = NewDispatchable(&ServiceManagerDispatch);
+		loaderFactory = NewDispatchable(&FactoryDispatch);
+		memoryFactory = NewDispatchable(&FactoryDispatch);
+		memoryManager = NewDispatchable(&MemoryManagerDispatch);
+		LoadersCreated = 0;
+		LoadersReleased = 0;
+		Freed.Clear();
+	}
+
+	/// <summary>
+	/// A low-memory object whose vtable (slot 0, _dispatch) sits in the same block at 8.
+	/// </summary>
+	static Dispatchable* NewDispatchable(delegate*<Dispatchable*, int, void*, void**, int, int> dispatch)
+	{
+		byte* self = (byte*)Module1.@new(16u);
+		*(int*)self = (int)(self + 8);
+		*(delegate*<Dispatchable*, int, void*, void**, int, int>*)(self + 8) = dispatch;
+		return (Dispatchable*)self;
+	}
+
+	static int Argument(void** args, int i)
+	{
+		return *(int*)*(int*)((nint)args + 4 * i);
+	}
+
+	/// <summary>
+	/// 30 the count of factories of a type, 40 factory n of a type, 50 the factory with a GUID.
+	/// </summary>
+	static int ServiceManagerDispatch(Dispatchable* self, int msg, void* ret, void** args, int count)
+	{
+		switch (msg)
+		{
+			case 30:
+				*(int*)ret = Argument(args, 0) == ImageLoaderType ? 1 : 0;
+				return 1;
+			case 40:
+				*(int*)ret = Argument(args, 0) == ImageLoaderType && Argument(args, 1) == 0 ? (int)loaderFactory : 0;
+				return 1;
+			case 50:
+				*(int*)ret = *(Guid*)*(int*)args == MemoryManagerGuid ? (int)memoryFactory : 0;
+				return 1;
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// 300 gets the factory's interface (a new image loader, or the one memory manager), 310
+	/// releases it.
+	/// </summary>
+	static int FactoryDispatch(Dispatchable* self, int msg, void* ret, void** args, int count)
+	{
+		if (msg == 300)
+		{
+			if (self == memoryFactory)
+			{
+				*(int*)ret = (int)memoryManager;
+				return 1;
+			}
+			*(int*)ret = (int)NewDispatchable(&ImageLoaderDispatch);
+			LoadersCreated++;
+			return 1;
+		}
+		if (msg == 310)
+		{
+			if (self == loaderFactory)
+			{
+				Module1.delete((void*)Argument(args, 0));
+				LoadersReleased++;
+			}
+			*(int*)ret = 1;
+			return 1;
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// 10 frees a block of the memory manager's heap, the low-memory arena.
+	/// </summary>
+	static int MemoryManagerDispatch(Dispatchable* self, int msg, void* ret, void** args, int count)
+	{
+		if (msg != 10)
+		{
+			return 0;
+		}
+		Freed.Add(Argument(args, 0));
+		Module1.delete((void*)Argument(args, 0));
+		return 1;
+	}
+
+	/// <summary>
+	/// 200 whether the data (params data, length) is an image it reads; 400 decodes it to 32-bit
+	/// ARGB pixels in a block of the memory manager's heap, width and height through params 2 and 3.
+	/// </summary>
+	static int ImageLoaderDispatch(Dispatchable* self, int msg, void* ret, void** args, int count)
+	{
+		byte* data = (byte*)Argument(args, 0);
+		int length = Argument(args, 1);
+		if (msg == 200)
+		{
+			*(int*)ret = ImageInfo.FromStream(new UnmanagedMemoryStream(data, length)) != null ? 1 : 0;
+			return 1;
+		}
+		if (msg != 400)
+		{
+			return 0;
+		}
+		ImageResult image = ImageResult.FromMemory(new ReadOnlySpan<byte>(data, length).ToArray(), ColorComponents.RedGreenBlueAlpha);
+		uint* pixels = (uint*)Module1.@new((uint)(image.Width * image.Height * 4));
+		byte[] rgba = image.Data;
+		for (int i = 0; i < image.Width * image.Height; i++)
+		{
+			pixels[i] = (uint)(rgba[i * 4 + 3] << 24 | rgba[i * 4] << 16 | rgba[i * 4 + 1] << 8 | rgba[i * 4 + 2]);
+		}
+		*(int*)Argument(args, 2) = image.Width;
+		*(int*)Argument(args, 3) = image.Height;
+		*(int*)ret = (int)pixels;
+		return 1;
 	}
 }
