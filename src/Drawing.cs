@@ -1,5 +1,3 @@
-using System;
-
 internal partial class Module1
 {
 	internal static unsafe HBITMAP__* apv;
@@ -25,37 +23,66 @@ internal partial class Module1
 
 	internal static unsafe void cct()
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		cPanelableItem* item = GetFirstPanelItem();
+		if (IsPanelItemActive(item))
+		{
+			InvalidateRect(GetPanelWindow(GetPanelDisplay(item)), null, 0);
+		}
 	}
 
 	internal static unsafe int cvf(HWND__* hwnd, uint msg, uint wParam, int lParam)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		// WM_CTLCOLOREDIT, LISTBOX, DLG and STATIC answer the skin's brush.
+		if (WADlg_initted() != 0 && (msg == 0x133u || msg == 0x134u || msg == 0x136u || msg == 0x138u))
+		{
+			return (int)apw;
+		}
+		return 0;
 	}
 
 	internal static unsafe cShowFinder.eStatus cvo(cShowFinder* self)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		return (cShowFinder.eStatus)(*(int*)((nint)self + 12));
 	}
 
 	internal static unsafe void cvr(cShowFinder* self, cShowFinder.eStatus status)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		HandleFinderStatus(status);
 	}
 
 	internal static unsafe HBITMAP__* dac(HDC__* hdc, HBITMAP__* hbm)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		if (hdc == null)
+		{
+			return null;
+		}
+		void* info = @new(24);
+		GetObjectA(hbm, 24, info);
+		int width = *(int*)((nint)info + 4);
+		int height = *(int*)((nint)info + 8);
+		delete(info);
+		HBITMAP__* copy = CreateCompatibleBitmap(hdc, width, height);
+		HDC__* source = CreateCompatibleDC(hdc);
+		HDC__* destination = CreateCompatibleDC(hdc);
+		void* oldSource = SelectObject(source, hbm);
+		void* oldDestination = SelectObject(destination, copy);
+		// 13369376 is SRCCOPY.
+		BitBlt(destination, 0, 0, width, height, source, 0, 0, 13369376u);
+		SelectObject(source, oldSource);
+		SelectObject(destination, oldDestination);
+		DeleteDC(source);
+		DeleteDC(destination);
+		return copy;
 	}
 
 	internal static unsafe void ApplyVolume(cDisplayPanel* self)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		InvalidateRect(GetPanelWindow(self), null, 0);
 	}
 
 	internal static unsafe void ReleaseDisplayPanel(cDisplayPanel* self)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		SetWindowHandle(self, null);
 	}
 
 }

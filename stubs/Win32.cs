@@ -298,59 +298,282 @@ internal partial class Module1
 	}
 
 	// ---- GDI and threads (GAPS.md section F) ----
+	/// <summary>
+	/// A device context: its pen position, the segments LineTo drew, the texts DrawTextA drew, the
+	/// BitBlt copies made into it, and the bitmap selected into it.
+	/// </summary>
+	internal sealed class DeviceContext
+	{
+		internal int PenX;
+		internal int PenY;
+		internal nint Bitmap;
+		internal readonly List<(int X1, int Y1, int X2, int Y2)> Segments = new List<(int, int, int, int)>();
+		internal readonly List<string> Texts = new List<string>();
+		internal readonly List<(int X, int Y, int Width, int Height, nint Source, int SourceX, int SourceY, uint Rop)> Copies = new List<(int, int, int, int, nint, int, int, uint)>();
+	}
+
+	internal sealed class Bitmap
+	{
+		internal readonly int Width;
+		internal readonly int Height;
+		internal readonly int[] Pixels;
+
+		internal Bitmap(int width, int height)
+		{
+			Width = width;
+			Height = height;
+			Pixels = new int[width * height];
+		}
+	}
+
+	/// <summary>
+	/// A rectangular region and each rectangle combined into it, with the mode.
+	/// </summary>
+	internal sealed class Region
+	{
+		internal (int Left, int Top, int Right, int Bottom) Bounds;
+		internal readonly List<((int Left, int Top, int Right, int Bottom) Rect, int Mode)> Combined = new List<((int, int, int, int), int)>();
+	}
+
+	internal sealed class ThreadState
+	{
+		internal bool Ended;
+		internal uint ExitCode;
+	}
+
+	/// <summary>
+	/// The GDI objects by handle: DCs, bitmaps, regions, and brushes (a brush is its colour).
+	/// </summary>
+	internal static readonly Dictionary<nint, object> gdiObjects = new Dictionary<nint, object>();
+	internal static readonly Dictionary<int, ThreadState> threads = new Dictionary<int, ThreadState>();
+	static int lastHandle = 0x10000;
+
+	static unsafe void* AddGdiObject(object value)
+	{
+		lastHandle += 4;
+		gdiObjects[lastHandle] = value;
+		return (void*)lastHandle;
+	}
+
+	static unsafe T GdiObject<T>(void* handle) where T : class
+	{
+		return gdiObjects.TryGetValue((nint)handle, out object value) ? value as T : null;
+	}
+
+	internal static unsafe HDC__* CreateCompatibleDC(HDC__* hdc)
+	{
+		return (HDC__*)AddGdiObject(new DeviceContext());
+	}
+
+	internal static unsafe int DeleteDC(HDC__* hdc)
+	{
+		return DeleteObject(hdc);
+	}
+
+	internal static unsafe HBITMAP__* CreateCompatibleBitmap(HDC__* hdc, int cx, int cy)
+	{
+		return (HBITMAP__*)AddGdiObject(new Bitmap(cx, cy));
+	}
+
+	internal static unsafe void* CreateSolidBrush(uint color)
+	{
+		return AddGdiObject(color);
+	}
+
+	/// <summary>
+	/// Only bitmaps are selected here: the bitmap goes into the DC and the one it replaces is
+	/// answered.
+	/// </summary>
+	internal static unsafe void* SelectObject(HDC__* hdc, void* h)
+	{
+		DeviceContext dc = GdiObject<DeviceContext>(hdc);
+		nint previous = dc.Bitmap;
+		dc.Bitmap = (nint)h;
+		return (void*)previous;
+	}
+
+	/// <summary>
+	/// Fills a BITMAP (width 4, height 8, bytes per row 12, planes 16, bits per pixel 18) and
+	/// answers its size, or 0 for anything but a bitmap.
+	/// </summary>
+	internal static unsafe int GetObjectA(void* h, int c, void* pv)
+	{
+		Bitmap bitmap = GdiObject<Bitmap>(h);
+		if (bitmap == null)
+		{
+			return 0;
+		}
+		new Span<byte>(pv, 24).Clear();
+		*(int*)((nint)pv + 4) = bitmap.Width;
+		*(int*)((nint)pv + 8) = bitmap.Height;
+		*(int*)((nint)pv + 12) = bitmap.Width * 4;
+		*(ushort*)((nint)pv + 16) = 1;
+		*(ushort*)((nint)pv + 18) = 32;
+		return 24;
+	}
+
 	internal static unsafe int DeleteObject(void* ho)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		return gdiObjects.Remove((nint)ho) ? 1 : 0;
 	}
 
 	internal static unsafe int MoveToEx(HDC__* hdc, int x, int y, void* lppt)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		DeviceContext dc = GdiObject<DeviceContext>(hdc);
+		if (dc == null)
+		{
+			return 0;
+		}
+		if (lppt != null)
+		{
+			*(int*)lppt = dc.PenX;
+			*(int*)((nint)lppt + 4) = dc.PenY;
+		}
+		dc.PenX = x;
+		dc.PenY = y;
+		return 1;
 	}
 
+	/// <summary>
+	/// Draws from the pen position up to, not including, the point, and moves the pen there.
+	/// </summary>
 	internal static unsafe int LineTo(HDC__* hdc, int x, int y)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		DeviceContext dc = GdiObject<DeviceContext>(hdc);
+		if (dc == null)
+		{
+			return 0;
+		}
+		dc.Segments.Add((dc.PenX, dc.PenY, x, y));
+		dc.PenX = x;
+		dc.PenY = y;
+		return 1;
 	}
 
 	internal static unsafe HRGN__* CreateRectRgn(int x1, int y1, int x2, int y2)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		Region region = new Region();
+		region.Bounds = (x1, y1, x2, y2);
+		return (HRGN__*)AddGdiObject(region);
 	}
 
+	/// <summary>
+	/// Records hrgnSrc2's rectangle and the mode in hrgnDst. No shape is kept, so a success answers
+	/// COMPLEXREGION (3); an unknown region answers ERROR (0).
+	/// </summary>
 	internal static unsafe int CombineRgn(HRGN__* hrgnDst, HRGN__* hrgnSrc1, HRGN__* hrgnSrc2, int iMode)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		Region destination = GdiObject<Region>(hrgnDst);
+		Region second = GdiObject<Region>(hrgnSrc2);
+		if (destination == null || GdiObject<Region>(hrgnSrc1) == null || second == null)
+		{
+			return 0;
+		}
+		destination.Combined.Add((second.Bounds, iMode));
+		return 3;
 	}
 
+	/// <summary>
+	/// Records the text (cchText -1: up to its NUL) and answers its height, one 16-pixel line.
+	/// </summary>
 	internal static unsafe int DrawTextA(HDC__* hdc, sbyte* lpchText, int cchText, tagRECT* lprc, uint format)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		DeviceContext dc = GdiObject<DeviceContext>(hdc);
+		if (dc == null)
+		{
+			return 0;
+		}
+		dc.Texts.Add(cchText == -1 ? new string(lpchText) : new string(lpchText, 0, cchText));
+		return 16;
 	}
 
+	/// <summary>
+	/// Records the copy in hdc; when both DCs hold a bitmap, the pixels inside both are copied
+	/// (every copy here is SRCCOPY).
+	/// </summary>
 	internal static unsafe int BitBlt(HDC__* hdc, int x, int y, int cx, int cy, HDC__* hdcSrc, int x1, int y1, uint rop)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		DeviceContext dc = GdiObject<DeviceContext>(hdc);
+		DeviceContext source = GdiObject<DeviceContext>(hdcSrc);
+		if (dc == null || source == null)
+		{
+			return 0;
+		}
+		dc.Copies.Add((x, y, cx, cy, (nint)hdcSrc, x1, y1, rop));
+		Bitmap to = GdiObject<Bitmap>((void*)dc.Bitmap);
+		Bitmap from = GdiObject<Bitmap>((void*)source.Bitmap);
+		for (int row = 0; to != null && from != null && row < cy; row++)
+		{
+			for (int column = 0; column < cx; column++)
+			{
+				int tx = x + column, ty = y + row, fx = x1 + column, fy = y1 + row;
+				if ((uint)tx < (uint)to.Width && (uint)ty < (uint)to.Height && (uint)fx < (uint)from.Width && (uint)fy < (uint)from.Height)
+				{
+					to.Pixels[ty * to.Width + tx] = from.Pixels[fy * from.Width + fx];
+				}
+			}
+		}
+		return 1;
 	}
 
+	/// <summary>
+	/// Every DC draws with one fixed font: 16 pixels high (ascent 13, descent 3), 8 wide, normal
+	/// weight, fixed pitch in the modern family.
+	/// </summary>
 	internal static unsafe int GetTextMetricsA(HDC__* hdc, tagTEXTMETRICA* lptm)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		if (GdiObject<DeviceContext>(hdc) == null)
+		{
+			return 0;
+		}
+		new Span<byte>(lptm, 56).Clear();
+		*(int*)lptm = 16;
+		*(int*)((nint)lptm + 4) = 13;
+		*(int*)((nint)lptm + 8) = 3;
+		*(int*)((nint)lptm + 20) = 8;
+		*(int*)((nint)lptm + 24) = 8;
+		*(int*)((nint)lptm + 28) = 400;
+		*(byte*)((nint)lptm + 51) = 0x30;
+		return 1;
 	}
 
+	/// <summary>
+	/// The module's art is not here, so a bitmap (type 0) by integer resource id answers a blank
+	/// placeholder, cx by cy or 16 by 16 when they are 0; anything else is not found.
+	/// </summary>
 	internal static unsafe void* LoadImageA(HINSTANCE__* hInst, sbyte* name, uint type, int cx, int cy, uint fuLoad)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		if (type != 0u || (nint)name > 0xFFFF)
+		{
+			return null;
+		}
+		return AddGdiObject(new Bitmap(cx != 0 ? cx : 16, cy != 0 ? cy : 16));
+	}
+
+	/// <summary>
+	/// A running thread's handle, as CreateThread would give.
+	/// </summary>
+	internal static int MakeThread()
+	{
+		lastHandle += 4;
+		threads[lastHandle] = new ThreadState();
+		return lastHandle;
 	}
 
 	internal static unsafe int TerminateThread(int hThread, uint dwExitCode)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		if (!threads.TryGetValue(hThread, out ThreadState thread))
+		{
+			return 0;
+		}
+		thread.Ended = true;
+		thread.ExitCode = dwExitCode;
+		return 1;
 	}
 
 	internal static unsafe int CloseHandle(int hObject)
 	{
-		throw new NotImplementedException("GAPS.md section F");
+		return threads.Remove(hObject) ? 1 : 0;
 	}
 
 	// ---- critical sections (GAPS.md section G) ----
