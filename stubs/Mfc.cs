@@ -17,5 +17,4 @@ internal partial class Module1
 	{
 		throw new COMException(null, sc);
 	}
-
 }
