@@ -84,5 +84,4 @@ internal partial class Module1
 	{
 		SetWindowHandle(self, null);
 	}
-
 }
