@@ -338,7 +338,6 @@ internal partial class Module1
 	internal sealed class ThreadState
 	{
 		internal bool Ended;
-		internal uint ExitCode;
 	}
 
 	/// <summary>
@@ -567,7 +566,6 @@ internal partial class Module1
 			return 0;
 		}
 		thread.Ended = true;
-		thread.ExitCode = dwExitCode;
 		return 1;
 	}
 
@@ -584,5 +582,4 @@ internal partial class Module1
 	{
 		new Span<byte>(lpCriticalSection, 24).Clear();
 	}
-
 }
