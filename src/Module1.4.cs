@@ -401,9 +401,9 @@ internal partial class Module1
 
 	internal static unsafe HBITMAP__* LoadBitmapResource(HINSTANCE__* appInstance, HDC__* hdc, int resourceId)
 	{
-		// The resource id is passed in the integer-resource form. Flag 32768 is
+		// The resource id is passed in the integer-resource form. Flag 8192 is
 		// LR_CREATEDIBSECTION.
-		HBITMAP__* ptr = (HBITMAP__*)LoadImageA(appInstance, (sbyte*)unchecked((ushort)resourceId), 0u, 0, 0, 32768u);
+		HBITMAP__* ptr = (HBITMAP__*)LoadImageA(appInstance, (sbyte*)unchecked((ushort)resourceId), 0u, 0, 0, 8192u);
 		HBITMAP__* ptr2;
 		// When dac returns a new bitmap, the loaded one is deleted and the caller owns the new
 		// one. Otherwise the loaded bitmap is returned as it is.

@@ -345,6 +345,7 @@ internal partial class Module1
 	/// </summary>
 	internal static readonly Dictionary<nint, object> gdiObjects = new Dictionary<nint, object>();
 	internal static readonly Dictionary<int, ThreadState> threads = new Dictionary<int, ThreadState>();
+	static readonly Dictionary<(nint, nint), nint> sharedImages = new Dictionary<(nint, nint), nint>();
 	static int lastHandle = 0x10000;
 
 	static unsafe void* AddGdiObject(object value)
@@ -538,7 +539,9 @@ internal partial class Module1
 
 	/// <summary>
 	/// The module's art is not here, so a bitmap (type 0) by integer resource id answers a blank
-	/// placeholder, cx by cy or 16 by 16 when they are 0; anything else is not found.
+	/// placeholder, cx by cy or 16 by 16 when they are 0; anything else is not found. With
+	/// LR_SHARED (32768) a resource loaded again answers the handle of its first load, which the
+	/// system owns.
 	/// </summary>
 	internal static unsafe void* LoadImageA(HINSTANCE__* hInst, sbyte* name, uint type, int cx, int cy, uint fuLoad)
 	{
@@ -546,7 +549,17 @@ internal partial class Module1
 		{
 			return null;
 		}
-		return AddGdiObject(new Bitmap(cx != 0 ? cx : 16, cy != 0 ? cy : 16));
+		bool shared = (fuLoad & 32768u) != 0;
+		if (shared && sharedImages.TryGetValue(((nint)hInst, (nint)name), out nint image))
+		{
+			return (void*)image;
+		}
+		void* bitmap = AddGdiObject(new Bitmap(cx != 0 ? cx : 16, cy != 0 ? cy : 16));
+		if (shared)
+		{
+			sharedImages[((nint)hInst, (nint)name)] = (nint)bitmap;
+		}
+		return bitmap;
 	}
 
 	/// <summary>
