@@ -908,7 +908,7 @@ internal partial class Module1 {
 	}
 
 	internal unsafe static NodeBase* ResetTreeCursorBase(NodeBase* self) {
-		// The cursor is reset by stepping it back through DecrementIterator.
+		// A reverse cursor moves on by stepping its set position back through DecrementIterator; it clears nothing.
 		MoveTreeIteratorToNext((TreeIterator*)self);
 		NodeBase* result = self;
 		return result;
